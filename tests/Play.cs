@@ -6,7 +6,7 @@ using Xunit;
 // The game keeps static state, so tests run one at a time.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-/// <summary>Each test starts a new game: nothing saved, the first level, the game's statics reset.</summary>
+/// <summary>Each test starts a new game: nothing saved, the first level, the game's statics and time reset.</summary>
 public abstract class Play {
 	protected Play () {
 		PlayerPrefs.DeleteAll ();
@@ -14,6 +14,7 @@ public abstract class Play {
 		tranformForwordTrain.reverse = false;
 		distroyTrain.once = false;
 		Advertisement.testResult = null;
+		Time.timeScale = 1;
 	}
 
 	/// <summary>Types the lines into the example, as a user would.</summary>
@@ -23,6 +24,15 @@ public abstract class Play {
 	protected static string Screen (string name) {
 		return Program.Exec ("show").Split ('\n').FirstOrDefault (l => l == name || l.StartsWith (name + " "));
 	}
+
+	/// <summary>Opens the level scene for a level and a train, as the menus leave them.</summary>
+	protected static void Level (int level, int vehicle = 0) {
+		PlayerPositionManager.currentLevel = level;
+		PlayerPrefs.SetInt ("selectedVehicle", vehicle);
+		Type ("scene loading");
+	}
+
+	protected static Transform Train () { return GameObject.FindGameObjectWithTag ("Player").transform; }
 
 	protected static T Find<T> () where T : Object { return Object.FindObjectOfType<T> (); }
 }
