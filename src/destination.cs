@@ -66,10 +66,10 @@ public class destination : MonoBehaviour {
 				passangerBoringUI.SetActive (true);
 				Instantiate(passangerView, positionforInstentiate.transform.position, positionforInstentiate.transform.rotation);
 
-			} else {
+			} else if (col.tag == "Player") {
 				
-				// Any entry that is not a player under 45, including other colliders, starts a
-				// 10-second miss check. Staying inside under 35 clears the flag first.
+				// A player entering at 45 or more starts a 10-second miss check. Staying inside
+				// under 35 clears the flag first.
 				stationMissing = true;
 				Invoke ("missingChecker", 10.0f);
 			}

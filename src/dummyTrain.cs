@@ -10,9 +10,9 @@ public class dummyTrain : MonoBehaviour {
 
 	}
 	
-	// Update is called once per frame
-	void Update () {
-		// Force is applied once per rendered frame, so acceleration depends on frame rate.
+	// FixedUpdate is called once per physics step
+	void FixedUpdate () {
+		// Force is applied once per physics step, so acceleration does not depend on frame rate.
 		train.AddForce (0, 0, speed);
 	}
 }

@@ -56,6 +56,12 @@ public class StationTests : Play {
 		Type ("click ok", "slide 10", "run 300", "slide 1.5", "run 2000");
 		Assert.True (Train ().position.z > 160);
 		Assert.Null (Screen ("stationMissedMenu"));
+		Level (0);
+		var oncoming = GameObject.FindGameObjectWithTag ("dummyTrain").transform;
+		oncoming.position = new Vector3 (0, 0, 163);
+		Type ("click ok", "run 700");
+		Assert.True (oncoming.position.z < 155);
+		Assert.Null (Screen ("stationMissedMenu"));
 	}
 
 	[Fact]
