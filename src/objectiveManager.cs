@@ -30,53 +30,53 @@ public class objectiveManager : MonoBehaviour {
         {
             case 0:
                 canvs.SetActive(true);
-                missionText.text = objectives[0].ToString();
+                missionText.text = objectives[0];
                 // A timeScale of 0 freezes physics and scaled time until ok() sets it back to 1.
                 Time.timeScale = 0f;
                 break;
             case 1:
                 canvs.SetActive(true);
-                missionText.text = objectives[1].ToString();
+                missionText.text = objectives[1];
                 Time.timeScale = 0f;
                 break;
             case 2:
                 canvs.SetActive(true);
-                missionText.text = objectives[2].ToString();
+                missionText.text = objectives[2];
                 Time.timeScale = 0f;
                 break;
             case 3:
                 canvs.SetActive(true);
-                missionText.text = objectives[3].ToString();
+                missionText.text = objectives[3];
                 Time.timeScale = 0f;
                 break;
             case 4:
                 canvs.SetActive(true);
-                missionText.text = objectives[4].ToString();
+                missionText.text = objectives[4];
                 Time.timeScale = 0f;
                 break;
             case 5:
                 canvs.SetActive(true);
-                missionText.text = objectives[5].ToString();
+                missionText.text = objectives[5];
                 Time.timeScale = 0f;
                 break;
             case 6:
                 canvs.SetActive(true);
-                missionText.text = objectives[6].ToString();
+                missionText.text = objectives[6];
                 Time.timeScale = 0f;
                 break;
             case 7:
                 canvs.SetActive(true);
-                missionText.text = objectives[7].ToString();
+                missionText.text = objectives[7];
                 Time.timeScale = 0f;
                 break;
             case 8:
                 canvs.SetActive(true);
-                missionText.text = objectives[8].ToString();
+                missionText.text = objectives[8];
                 Time.timeScale = 0f;
                 break;
             case 9:
                 canvs.SetActive(true);
-                missionText.text = objectives[9].ToString();
+                missionText.text = objectives[9];
                 Time.timeScale = 0f;
                 break;
         }
